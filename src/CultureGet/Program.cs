@@ -13,7 +13,7 @@ namespace CultureGet
             string strLogDir = null;
             try
             {
-                strLogDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\Melvebex\\Dockworks\\"; 
+                strLogDir = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "Melvebex", "Dockworks") + Path.DirectorySeparatorChar; 
                 if (!Directory.Exists(strLogDir))
                 {
                     Directory.CreateDirectory(strLogDir);
@@ -21,7 +21,7 @@ namespace CultureGet
             }
             catch
             {
-                strLogDir = Directory.GetCurrentDirectory();
+                strLogDir = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar;
             }
             return strLogDir;
         }
